@@ -28,6 +28,25 @@ public enum EWorkflow
 }
 
 /// <summary>
+/// What a screen or the controls report for one GUI pass: the button result, the steps that Accept
+/// and Cancel lead to, and the team, match or group that was picked.
+/// </summary>
+public class ButtonResult
+{
+    public ButtonResult()
+    {
+        Result = EButtonResult.None;
+    }
+
+    public EButtonResult Result { get; set; }
+    public EWorkflow AcceptNextStep { get; set; }
+    public EWorkflow CancelNextStep { get; set; }
+    public Team Team { get; set; }
+    public TeamsMatch TeamsMatch { get; set; }
+    public TeamsGroup TeamsGroup { get; set; }
+}
+
+/// <summary>
 /// Each value is the icon edge length, for example Medium is 48.
 /// </summary>
 [Serializable]
