@@ -151,7 +151,7 @@ public class Host
     /// Advances the time, calls Update, steps the coroutines and runs one OnGUI pass; the input is
     /// then released. Returns whether a coroutine is still running.
     /// </summary>
-    private bool Frame(float delta, int press)
+    public bool Frame(float delta, int press)
     {
         Time.deltaTime = delta;
         Time.realtimeSinceStartup += delta;

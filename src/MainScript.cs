@@ -314,9 +314,8 @@ public class MainScript : MonoBehaviour
 		// unscaled.
 		GUI.skin = runtimeSkin;
 		_currentEvent = Event.current;
-		// The splash also shows while a periodic refresh is running, because DownloadContent
-		// clears _didLoadData. A data error is checked before the screen-size error.
-		if (!_didLoadDataError && (!_didLoadData || _currentStep == EWorkflow.SplashScreen)) {
+		// A data error is checked before the screen-size error.
+		if (!_didLoadDataError && _currentStep == EWorkflow.SplashScreen) {
 			splashScreenUI.Show ();
 		} else if (_didLoadDataError) {
 			_currentStep = EWorkflow.Error;
@@ -511,7 +510,7 @@ public class MainScript : MonoBehaviour
     /// </summary>
 	public IEnumerator DownloadContent ()
 	{
-		// Clearing this makes OnGUI show the splash for the whole download.
+		// Clearing this makes OnGUI show the loading message for the whole download.
 		_didLoadData = false;
 		// The request URL is remoteDataUrl with frontEndId appended directly.
 		WWW wwwLoader = new WWW (remoteDataUrl + frontEndId);

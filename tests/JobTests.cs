@@ -277,13 +277,16 @@ public class JobTests
     }
 
     [Fact]
-    public void RefreshShowsWhatTheServiceNowServes()
+    public void RefreshShowsTheLoadingMessageThenWhatTheServiceNowServes()
     {
         string served = Driver.NewFolder();
         string folder = Driver.NewFolder();
         Host host = Driver.StartScreen("--data", folder, "--url", Driver.Serve(served, json => json));
         Driver.Serve(served, json => json.Replace("\"Abbrv\":\"SCO\"", "\"Abbrv\":\"XYZ\""));
-        host.Run("wait 301");
+        host.Frame(301, 0);
+        host.Frame(0, 0);
+        Assert.Equal("[backgroundTexture] | Updating content, please wait", host.Text());
+        host.Run("wait 1");
         Assert.Contains("ARG | VS | XYZ | XYZ", host.Text());
         Assert.Contains("\"Abbrv\":\"XYZ\"", File.ReadAllText(Path.Combine(folder, "contentCache.json")));
     }
