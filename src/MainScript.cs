@@ -391,10 +391,10 @@ public class MainScript : MonoBehaviour
 		if(widthDelta > heightDelta &&
 		   widthDelta > 0 &&
 		   heightDelta > 0||
-           widthDelta < heightDelta &&
+           widthDelta > heightDelta &&
 		   heightDelta < 0 ||
-		   widthDelta < 0 &&
-		   heightDelta > 0)
+		   widthDelta > 0 &&
+		   heightDelta < 0)
 		{
 			//Height
 			LayoutHelper.scaleMultiplier = Screen.height / defaultScreenSize.height;

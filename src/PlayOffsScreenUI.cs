@@ -99,7 +99,7 @@ public class PlayOffsScreenUI
 	/// </summary>
 	private void CacheValues(List<TeamsGroup> groups, DateTime lastUpdate)
 	{
-		// Find returns null when no group has the type name "Final Stages".
+		// Find returns null when no group has the type name "Final Stages"; then no round is listed.
 		var finalGroup = groups.Find(g => g.Type.Name == "Final Stages");
 		if ((_finalGroup == null) ||
 		    (_finalGroup != finalGroup) ||
@@ -113,7 +113,7 @@ public class PlayOffsScreenUI
 			// order. Rounds are then sorted by their earliest match; for example, a round starting
 			// on the 3rd is listed before one starting on the 5th. The query is deferred, so it is
 			// evaluated again on every frame that draws it.
-			_groupedMatches = (from m in _finalGroup.Matches
+			_groupedMatches = (from m in (_finalGroup != null ? _finalGroup.Matches : new List<TeamsMatch>())
 		                   	 	orderby m.DueDate
 	                    	 	group m by m.Round
 	                     		into gm

@@ -38,7 +38,7 @@ public class PushState : IDisposable
 
     public static PushState Vertical(string text, params GUILayoutOption[] options)
     {
-        return new PushState(() => GUILayout.BeginVertical(text, options), GUILayout.EndVertical);
+        return new PushState(() => GUILayout.BeginVertical(text, GUIStyle.none, options), GUILayout.EndVertical);
     }
 
     #endregion Vertical Methods
@@ -62,7 +62,7 @@ public class PushState : IDisposable
 
     public static PushState Horizontal(string text, params GUILayoutOption[] options)
     {
-        return new PushState(() => GUILayout.BeginHorizontal(text, options), GUILayout.EndHorizontal);
+        return new PushState(() => GUILayout.BeginHorizontal(text, GUIStyle.none, options), GUILayout.EndHorizontal);
     }
 
     #endregion Horizontal Methods

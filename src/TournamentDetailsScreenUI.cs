@@ -208,8 +208,6 @@ public class TournamentDetailsScreenUI
         // A strict less-than means an equal or older timestamp keeps the current lists.
         if (_teamsByCards == null || _teamsByGoals == null || _lastUpdate < lastUpdate)
         {
-            _lastUpdate = lastUpdate;
-
             _teamsByGoals = new List<TeamGoals>();
             _teamsByCards = new List<TeamCards>();
 
@@ -222,7 +220,7 @@ public class TournamentDetailsScreenUI
                 foreach (MatchIncident i in t.Incidents.FindAll(i => i.Name == "finalresult"))
                 {
                     // int.Parse throws on a value that is not an integer, which stops the rebuild
-                    // partway.
+                    // partway; _lastUpdate is then still older, so the next call rebuilds again.
                     tg.Goals += int.Parse(i.Value);
                 }
                 _teamsByGoals.Add(tg);
@@ -246,6 +244,7 @@ public class TournamentDetailsScreenUI
             // than three teams gives a shorter list.
             _teamsByGoals = _teamsByGoals.OrderByDescending(tbg => tbg.Goals).Take(3).ToList();
             _teamsByCards = _teamsByCards.OrderByDescending(tbc => tbc.RedCards + tbc.YellowCards).Take(3).ToList();
+            _lastUpdate = lastUpdate;
         }
     }
 }

@@ -47,6 +47,9 @@ public class JobTests
     [InlineData("1024x768", 1.6f)]
     [InlineData("640x1136", 2f)]
     [InlineData("2048x1536", 3f)]
+    [InlineData("300x600", 0.9375f)]
+    [InlineData("200x440", 0.625f)]
+    [InlineData("400x360", 0.75f)]
     public void ScaleMultiplierComesFromTheScreenAndStopsAtThree(string screen, float multiplier)
     {
         Driver.Start("--screen", screen);
@@ -151,6 +154,10 @@ public class JobTests
 
         host.Press("VS", 4);
         Assert.Contains("Semi-final 1", host.Contents());
+
+        string url = Driver.Serve(Driver.NewFolder(), json => json.Replace("\"Name\":\"Final Stages\"", "\"Name\":\"Later Stages\""));
+        host = Driver.StartScreen("--url", url).Press("[startButtonTexture]").Press("[scrollButtonRight]");
+        Assert.Equal("[backgroundTexture] | [titleTexture] | scroll 0,0 | [scrollButtonLeft] | [scrollButtonRight] | [infoButtonTexture]", host.Text());
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -95,5 +96,16 @@ public class RuleTests
         host.Press("[startButtonTexture]").Press("[WAL]").Press("[scrollButtonLeft]").Press("[scrollButtonRight]").Press("[scrollButtonRight]");
         host.Run("back");
         Assert.Contains("NEXT MATCHES", host.Contents());
+    }
+
+    [Fact]
+    public void TextGroupsShowTheirCaption()
+    {
+        GUI.BeginPass(0);
+        using (PushState.Vertical("Pool A"))
+        using (PushState.Horizontal("Pool B"))
+        {
+        }
+        Assert.Equal("  Pool A" + Environment.NewLine + "    Pool B", GUI.EndPass());
     }
 }

@@ -35,6 +35,8 @@ namespace UnityEngine
         public float fixedHeight;
         public TextAnchor alignment;
 
+        public static GUIStyle none { get; } = new GUIStyle();
+
         public static implicit operator GUIStyle(string str)
         {
             return GUI.skin.FindStyle(str);
@@ -277,6 +279,12 @@ namespace UnityEngine
             GUI.Open(image);
         }
 
+        public static void BeginVertical(string text, GUIStyle style, params GUILayoutOption[] options)
+        {
+            GUI.Open(style.normal.background);
+            GUI.Text(text);
+        }
+
         public static void EndVertical()
         {
             GUI.Close();
@@ -295,6 +303,12 @@ namespace UnityEngine
         public static void BeginHorizontal(Texture image, GUIStyle style, params GUILayoutOption[] options)
         {
             GUI.Open(image);
+        }
+
+        public static void BeginHorizontal(string text, GUIStyle style, params GUILayoutOption[] options)
+        {
+            GUI.Open(style.normal.background);
+            GUI.Text(text);
         }
 
         public static void EndHorizontal()
