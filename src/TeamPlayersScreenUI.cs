@@ -87,10 +87,10 @@ public class TeamPlayersScreenUI
 
         if (_instances.ContainsKey(team.Abbrv))
         {
-            object _instance = _instances[team.Abbrv];
-            System.Reflection.MethodInfo _method = _methods[team.Abbrv];
+            object instance = _instances[team.Abbrv];
+            System.Reflection.MethodInfo method = _methods[team.Abbrv];
 
-            scrollPosition = (Vector2)_method.Invoke(_instance, new object[] { team, tournament, scrollPosition });
+            scrollPosition = (Vector2)method.Invoke(instance, new object[] { team, tournament, scrollPosition });
         }
         else
         {

@@ -91,19 +91,19 @@ public class TournamentDetailsScreenUI
 
         string title = HttpUtility.HtmlDecode(tournament.Name);
 
-        GUIStyle background_style = new GUIStyle();
-        background_style.normal.background = backgroundImage;
+        GUIStyle backgroundStyle = new GUIStyle();
+        backgroundStyle.normal.background = backgroundImage;
 
-        using (PushState.Area(visibleArea, background_style))
+        using (PushState.Area(visibleArea, backgroundStyle))
         using (PushState.Vertical())
         {
             LayoutHelper.Space(20);
 
-            GUIStyle title_background_style = new GUIStyle();
-            title_background_style.normal.background = titleBackgroundTexture;
+            GUIStyle titleBackgroundStyle = new GUIStyle();
+            titleBackgroundStyle.normal.background = titleBackgroundTexture;
 
 
-            using (PushState.Horizontal(title_background_style))
+            using (PushState.Horizontal(titleBackgroundStyle))
             {
                 GUILayout.FlexibleSpace();
                 using (PushState.Vertical())
