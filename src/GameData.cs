@@ -30,7 +30,7 @@ public class GameData
     {
         // Every tournament field is cast straight to string, so a missing key gives null but a
         // non-string value throws InvalidCastException.
-        Tournament tournament = new Tournament
+        Tournament = new Tournament
         {
             Key = (string) ((Hashtable) table["Tournament"])["Key"],
             ProviderId = (string) ((Hashtable) table["Tournament"])["ProviderId"],
@@ -40,7 +40,6 @@ public class GameData
             DirtiestPlayerKey = (string) ((Hashtable) table["Tournament"])["DirtiestPlayer"],
 
         };
-        Tournament = tournament;
 
         ArrayList teams = ((ArrayList) table["Teams"]);
         foreach (Hashtable h in teams)

@@ -435,7 +435,7 @@ public class MainScript : MonoBehaviour
 				int fontSize = int.Parse (fontName.Substring (fontName.Length - 3));
 				// The size is scaled and padded back to three digits. For example, 012 at 1.5
 				// becomes 018, and 012 at 1.6 gives 19.2, which formats as 019.
-				string fontFileName = fontName.Substring (0, fontName.Length - 3) + ((float)fontSize * LayoutHelper.scaleMultiplier).ToString ("000");
+				string fontFileName = fontName.Substring (0, fontName.Length - 3) + (fontSize * LayoutHelper.scaleMultiplier).ToString ("000");
                 //Find the run time copy.
                 GUIStyle runtimeStyle = runtimeSkin.customStyles.FirstOrDefault(s => s.name == style.name);
                 // Each runtime skin style must share a name with a design style, or runtimeStyle

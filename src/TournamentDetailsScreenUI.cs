@@ -146,12 +146,9 @@ public class TournamentDetailsScreenUI
                     {
                         TeamGoals teamByGoals = _teamsByGoals[i];
 
-                        EIconSize size = EIconSize.Medium;
-
-
                         // Several buttons can draw in one pass, but at most one reports a click,
                         // so the result holds that team.
-                        if (LayoutHelper.TeamButtonGoals(teamByGoals.Team, teamByGoals.Goals.ToString(), teamTextures, goalsTexture, goalsStyleName, dataStyleName, size))
+                        if (LayoutHelper.TeamButtonGoals(teamByGoals.Team, teamByGoals.Goals.ToString(), teamTextures, goalsTexture, goalsStyleName, dataStyleName, EIconSize.Medium))
                         {
                             result.Team = teamByGoals.Team;
                             result.Result = EButtonResult.Accept;
@@ -176,12 +173,10 @@ public class TournamentDetailsScreenUI
                     {
                         TeamCards teamByCards = _teamsByCards[i];
 
-                        EIconSize size = EIconSize.Medium;
-
                         // The shown count adds double yellows, but the ordering in
                         // SetGoalsAndCards ranks by red plus yellow only. Example: 2 red, 1 double
                         // yellow and 3 yellow shows 6 but ranks as 5.
-                        if (LayoutHelper.TeamButtonCards(teamByCards.Team, teamByCards.YellowCards + teamByCards.DoubleYellowCards + teamByCards.RedCards, teamTextures, cardsTexture, dataStyleName, cardsStyleName, size))
+                        if (LayoutHelper.TeamButtonCards(teamByCards.Team, teamByCards.YellowCards + teamByCards.DoubleYellowCards + teamByCards.RedCards, teamTextures, cardsTexture, dataStyleName, cardsStyleName, EIconSize.Medium))
                         {
                             result.Team = teamByCards.Team;
                             result.Result = EButtonResult.Accept;
