@@ -388,12 +388,12 @@ public class MainScript : MonoBehaviour
 		float heightDelta = Screen.height - defaultScreenSize.height;
 		// && binds tighter than ||. For a 320x480 design, a 1024x768 screen (deltas 704, 288)
 		// scales by height to 1.6, and a 640x1136 screen (deltas 320, 656) scales by width to 2.
+		// A screen shorter than the design, and wider or less narrow than it is short, scales by
+		// height.
 		if(widthDelta > heightDelta &&
 		   widthDelta > 0 &&
 		   heightDelta > 0||
            widthDelta > heightDelta &&
-		   heightDelta < 0 ||
-		   widthDelta > 0 &&
 		   heightDelta < 0)
 		{
 			//Height
